@@ -21,6 +21,7 @@ public class Player : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		sideIAMOn = side.forward;
 		Camera.mainCamera.transform.position = Turrets[0].GetComponent<TurretScript>().CameraSpot.transform.position;
 		Camera.mainCamera.transform.rotation = Turrets[0].GetComponent<TurretScript>().CameraSpot.transform.rotation;
 		

@@ -10,12 +10,12 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		public static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
-		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly HashSet<GameObject> doomed = new HashSet<GameObject>(), kept = new HashSet<GameObject>();
-		static readonly HashSet<Component> started = new HashSet<Component>();
-		static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		public static readonly Dictionary<string, Action> levels = new();
+		internal static readonly List<GameObject> objects = new();
+		internal static readonly HashSet<GameObject> doomed = new(), kept = new();
+		static readonly HashSet<Component> started = new();
+		static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new();
+		static HashSet<(Collider, Collider)> touching = new();
 		static string pending;
 
 		public static void LoadLevel(string name)
@@ -43,16 +43,16 @@ namespace UnityEngine
 				animation.Advance(Time.deltaTime);
 			}
 			var colliders = Active<Collider>();
-			var now = new HashSet<(Collider, Collider)>();
+			HashSet<(Collider, Collider)> now = new();
 			for (int i = 0; i < colliders.Count; i++)
 			{
-				for (int j = i + 1; j < colliders.Count; j++)
+				foreach (var other in colliders.Skip(i + 1))
 				{
-					var pair = (colliders[i], colliders[j]);
-					if (colliders[i].Overlaps(colliders[j]) && now.Add(pair) && !touching.Contains(pair))
+					var pair = (colliders[i], other);
+					if (colliders[i].Overlaps(other) && now.Add(pair) && !touching.Contains(pair))
 					{
-						Call(colliders[i].gameObject.components.OfType<MonoBehaviour>(), "OnTriggerEnter", colliders[j]);
-						Call(colliders[j].gameObject.components.OfType<MonoBehaviour>(), "OnTriggerEnter", colliders[i]);
+						Call(colliders[i].gameObject.components, "OnTriggerEnter", other);
+						Call(other.gameObject.components, "OnTriggerEnter", colliders[i]);
 					}
 				}
 			}
@@ -85,9 +85,9 @@ namespace UnityEngine
 			}
 		}
 
-		static void Call(IEnumerable<MonoBehaviour> behaviours, string message, params object[] args)
+		static void Call(IEnumerable<Component> components, string message, params object[] args)
 		{
-			foreach (var behaviour in behaviours.ToList())
+			foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
 			{
 				if (behaviour.gameObject.activeSelf)
 				{
@@ -105,7 +105,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
-		public static float deltaTime { get; internal set; }
+		public static float deltaTime;
 		internal static float time;
 	}
 
@@ -119,7 +119,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		public static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+		public static readonly HashSet<KeyCode> pressed = new();
 
 		public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
 
@@ -133,7 +133,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random random = new System.Random();
+		static readonly System.Random random = new();
 
 		public static int Range(int min, int max) => random.Next(min, max);
 	}
@@ -145,7 +145,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public Vector3 size = new Vector3(1, 1, 1);
+		public Vector3 size;
 
 		internal bool Overlaps(Collider other)
 		{

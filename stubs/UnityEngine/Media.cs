@@ -16,7 +16,7 @@ namespace UnityEngine
 
 	public class Animation : Component
 	{
-		List<AnimationState> states = new List<AnimationState>();
+		readonly List<AnimationState> states = new();
 		AnimationState playing;
 		float time;
 
@@ -43,13 +43,6 @@ namespace UnityEngine
 				playing = null;
 			}
 		}
-
-		internal override Component Clone()
-		{
-			var copy = (Animation)base.Clone();
-			copy.states = states.ConvertAll(s => new AnimationState { name = s.name, length = s.length, speed = s.speed });
-			return copy;
-		}
 	}
 
 	public class AudioSource : Component
@@ -70,7 +63,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static readonly List<string> lines = new List<string>();
+		public static readonly List<string> lines = new();
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{

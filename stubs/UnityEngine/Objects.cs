@@ -51,7 +51,7 @@ namespace UnityEngine
 	{
 		public string tag = "Untagged";
 		public readonly Transform transform;
-		internal readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new();
 
 		public GameObject(string name)
 		{

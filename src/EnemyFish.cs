@@ -37,7 +37,7 @@ public class EnemyFish : MonoBehaviour
 			distanceToPoint = Vector3.Distance(transform.position, EnemySpawner.vectorFishSwimToo);
 			// Within 15 units the fish raises the warning for its side; the spawner clears both
 			// flags on each spawn, so this sets them again every frame while the fish stays close.
-			if(Vector3.Distance(transform.position, EnemySpawner.vectorFishSwimToo) <= 15)
+			if(distanceToPoint <= 15)
 			{
 				if(sideIAMOn == side.forward)
 					Coloney.shouldHaveWarningUpForward = true;

@@ -45,7 +45,7 @@ public class TurretScript : MonoBehaviour
 			// GetMouseButtonDown is true only on the press frame, so one click fires one bullet.
 			if(Input.GetMouseButtonDown(0)  && !wasMouseDownBefore)
 			{
-				GameObject newBullet = Instantiate(Bullet, pointToShootFrom.transform.position, Quaternion.Euler(transform.rotation.eulerAngles)) as GameObject;
+				GameObject newBullet = Instantiate(Bullet, pointToShootFrom.transform.position, transform.rotation) as GameObject;
 				newBullet.transform.LookAt(pointToLocation, Vector3.forward);
 				myBarrelsScript.playAniation();
 				FlashMuzzle();

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: vectors, rotations, screen rectangles and rays.
-using System;
 using N = System.Numerics;
 
 namespace UnityEngine
@@ -34,18 +33,11 @@ namespace UnityEngine
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
-	// Euler angles turn about z, then x, then y, in degrees; +z is forward and +y up.
 	public struct Quaternion
 	{
-		const float Degree = MathF.PI / 180;
 		N.Quaternion q;
 
 		public static Quaternion identity => new Quaternion { q = N.Quaternion.Identity };
-
-		public static Quaternion Euler(Vector3 euler)
-		{
-			return new Quaternion { q = N.Quaternion.CreateFromYawPitchRoll(euler.y * Degree, euler.x * Degree, euler.z * Degree) };
-		}
 
 		public static Quaternion LookRotation(Vector3 forward, Vector3? upwards = null)
 		{
@@ -67,17 +59,6 @@ namespace UnityEngine
 			var u = N.Vector3.Cross(f, right);
 			var turn = new N.Matrix4x4(right.X, right.Y, right.Z, 0, u.X, u.Y, u.Z, 0, f.X, f.Y, f.Z, 0, 0, 0, 0, 1);
 			return new Quaternion { q = N.Quaternion.CreateFromRotationMatrix(turn) };
-		}
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				var f = this * Vector3.forward;
-				var right = this * new Vector3(1, 0, 0);
-				var up = this * Vector3.up;
-				return new Vector3(MathF.Asin(Math.Clamp(-f.y, -1, 1)), MathF.Atan2(f.x, f.z), MathF.Atan2(right.y, up.y)) * (1 / Degree);
-			}
 		}
 
 		public static Vector3 operator *(Quaternion rotation, Vector3 point) => new Vector3(N.Vector3.Transform(point.n, rotation.q));

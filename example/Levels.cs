@@ -32,10 +32,10 @@ public static class Levels
 	{
 		new GameObject("camera").AddComponent<Camera>();
 		var colony = Make("colony", Vector3.zero, "Base", 10);
-		var coloney = colony.AddComponent<Coloney>();
-		coloney.mouseRecticle = new Texture2D { name = "reticle" };
-		coloney.WarningTexture = new Texture2D { name = "warning" };
-		coloney.textstyle = new GUIStyle();
+		var colonyScript = colony.AddComponent<Coloney>();
+		colonyScript.mouseRecticle = new Texture2D { name = "reticle" };
+		colonyScript.WarningTexture = new Texture2D { name = "warning" };
+		colonyScript.textstyle = new GUIStyle();
 		var bullet = Make("bullet", Vector3.zero, "Bullet", 1);
 		bullet.AddComponent<Bullet>();
 		bullet.SetActive(false);
@@ -44,7 +44,7 @@ public static class Levels
 		fish.AddComponent<Animation>().AddClip("Swim", 1);
 		fish.SetActive(false);
 		var player = new GameObject("player").AddComponent<Player>();
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < player.Turrets.Length; i++)
 		{
 			// Turrets 0 and 1 stand on the north (+z) side, 2 and 3 on the south.
 			float side = i < 2 ? 1 : -1, x = i == 0 || i == 3 ? -6 : 6;
@@ -69,7 +69,7 @@ public static class Levels
 			var spawner = new GameObject(side > 0 ? "enemySpawner" : "southSpawner").AddComponent<EnemySpawner>();
 			spawner.pointFishSwimsToo = colony;
 			spawner.fishToSpawn = new[] { fish };
-			for (int k = 0; k < 9; k++)
+			for (int k = 0; k < spawner.spawnPoints.Length; k++)
 			{
 				spawner.spawnPoints[k] = Make("spawnPoint", new Vector3(10 * k - 40, 0, 80 * side));
 			}
